@@ -106,6 +106,7 @@ namespace SplitMediaLabs.Xsplit.AddinFramework
 
         protected ChannelPropsForm1()
         {
+            // The host's small dark dialog style; Mono draws no text on 21-pixel buttons in a larger font
             Font = new Font(Font.FontFamily, 7.5f);
             BackColor = Color.Black;
             ForeColor = Color.White;
