@@ -133,8 +133,9 @@ namespace ZENRATEC
             }
             catch (Exception ex)
             {
-                // If connection failed, de-authorize existing access token and start fresh
+                // If connection failed, de-authorize existing access token, but still load the stored channel settings
                 oauth.Deauthorize();
+                base.SetChannelToUi();
                 frmMessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
@@ -219,9 +220,20 @@ namespace ZENRATEC
                 return false;
             }
 
-            var user = Api.GetUser(token.data.token);
+            User user = null;
 
-            if (user == null)
+            try
+            {
+                user = Api.GetUser(token.data.token);
+            }
+            catch (Exception)
+            {
+                frmMessageBox.Show(GetLocalizedText("msgInvalidCredentials"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                txtPassword.Focus();
+                return false;
+            }
+
+            if (user == null || user.data == null)
             {
                 frmMessageBox.Show(GetLocalizedText("msgUserNotExisting"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtUsername.Focus();

@@ -183,6 +183,7 @@ namespace ZENRATEC.Tests
             ZENRATECProps reopened = null;
             Assert.NotNull(Message(() => reopened = Open(channel, true)));
             Assert.Null(reopened.oauth.AccessToken);
+            Assert.Equal("admin", reopened.txtUsername.Text);
             reopened.Dispose();
         }
 
