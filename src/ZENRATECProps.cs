@@ -125,8 +125,7 @@ namespace ZENRATEC
                 // Only obtain Access Token if a username & password has been specified
                 if (!string.IsNullOrEmpty(oauth.Address) && !string.IsNullOrEmpty(oauth.Port) && !string.IsNullOrEmpty(oauth.Username) && !string.IsNullOrEmpty(oauth.Password))
                 {
-                    var r = Api.GetAccessToken($"http://{oauth.Address}:{oauth.Port}", oauth.Username, oauth.Password);
-                    oauth.AccessToken = r.data.token;
+                    oauth.AccessToken = Api.GetAccessToken($"http://{oauth.Address}:{oauth.Port}", oauth.Username, oauth.Password).data.token;
                 }
 
                 base.SetChannelToUi();
@@ -279,9 +278,7 @@ namespace ZENRATEC
             cboStreamChannel.SelectedItem = "0";
 
             fetchChannels = true;
-            bool result = base.ChannelIsValid2(isBwTesting);
-
-            return result;
+            return base.ChannelIsValid2(isBwTesting);
         }
 
         /// <summary>
