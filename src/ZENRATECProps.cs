@@ -152,7 +152,7 @@ namespace ZENRATEC
             string port = txtPort.Text.Trim();
             string username = txtUsername.Text.Trim();
             string password = txtPassword.Text.Trim();
-            string profileKey = string.Format("http://{0}:{1}", address, port);
+            string url = string.Format("http://{0}:{1}", address, port);
 
             if (string.IsNullOrEmpty(address))
             {
@@ -191,7 +191,7 @@ namespace ZENRATEC
                 return false;
             }
 
-            if (!isURLExist(profileKey))
+            if (!isURLExist(url))
             {
                 frmMessageBox.Show(GetLocalizedText("msgInvalidCredentials"), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtName.Focus();
@@ -203,7 +203,7 @@ namespace ZENRATEC
 
             try
             {
-                token = Api.GetAccessToken(profileKey, username, password);
+                token = Api.GetAccessToken(url, username, password);
             }
             catch (Exception)
             {
@@ -344,14 +344,14 @@ namespace ZENRATEC
                 string port = txtPort.Text.Trim();
                 string username = txtUsername.Text.Trim();
                 string password = txtPassword.Text.Trim();
-                string profileKey = string.Format("http://{0}:{1}", address, port);
+                string url = string.Format("http://{0}:{1}", address, port);
 
                 AuthToken token = null;
 
                 try
                 {
-                    token = Api.GetAccessToken(profileKey, username, password);
-                    System.Diagnostics.Process.Start($"{profileKey}/apps/DJ2/#/setting?token={token.data.token}");
+                    token = Api.GetAccessToken(url, username, password);
+                    System.Diagnostics.Process.Start($"{url}/apps/DJ2/#/setting?token={token.data.token}");
                 }
                 catch (Exception)
                 {
